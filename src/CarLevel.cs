@@ -1,0 +1,9 @@
+/// <summary>
+/// Declaration order makes S the highest value, 2.
+/// </summary>
+public enum CarLevel
+{
+    A,
+    B,
+    S
+}

@@ -1,0 +1,30 @@
+using System;
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Common
+{
+    internal interface IBannerClient
+    {
+        event EventHandler<EventArgs> OnAdLoaded;
+        event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        event EventHandler<EventArgs> OnAdOpening;
+        event EventHandler<EventArgs> OnAdClosed;
+        event EventHandler<EventArgs> OnAdLeavingApplication;
+
+        /// <summary>
+        /// The show, hide and destroy methods take no id, so they act on the view made here.
+        /// </summary>
+        void CreateBannerView(string adUnitId, AdSize adSize, AdPosition position);
+
+        /// <summary>
+        /// Returns nothing. Success or failure is reported through OnAdLoaded or OnAdFailedToLoad.
+        /// </summary>
+        void LoadAd(AdRequest request);
+
+        void ShowBannerView();
+
+        void HideBannerView();
+
+        void DestroyBannerView();
+    }
+}

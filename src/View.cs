@@ -1,0 +1,5 @@
+/// <summary>
+/// Has no members and no base class.
+/// </summary>
+public class View {
+}
