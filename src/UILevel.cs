@@ -91,8 +91,7 @@ public class UILevel : MonoBehaviour
         Star = lev.Star;
         //判断是否解锁
         Lock = lev.Lock;
-        // Each call adds another listener without removing earlier ones, so one click calls
-        // OnClickLevel once for every UpdateInfo call.
+        btnBg.onClick.RemoveAllListeners();
         btnBg.onClick.AddListener(() =>
         {
             if (OnClickLevel != null)
