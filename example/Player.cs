@@ -27,6 +27,7 @@ public static class Player
         if (!registered)
             Scenes.Register();
         registered = true;
+        EngineHost.QuitRequested = false;
         UnityEngine.SceneManagement.SceneManager.LoadScene(0);
         EngineHost.RunFrame(Frame);
         EngineHost.RunFrame(Frame);
@@ -73,7 +74,7 @@ public static class Player
                 PlayerCar("OnCollisionEnter", new Collision());
                 break;
             case "pass":
-                PlayerCar("OnTriggerExit", new GameObject("PassingCar").AddComponent<Collider>());
+                PlayerCar("OnTriggerExit", null);
                 break;
             case "show":
                 Console.Write(Screen());
@@ -87,7 +88,11 @@ public static class Player
                 Console.WriteLine("unknown command: " + line + " (" + Help + ")");
                 return true;
         }
+        int loads = EngineHost.Loads;
         EngineHost.RunFrame(Frame);
+        // A scene loaded at the end of the frame shows after its first frame has run.
+        if (EngineHost.Loads != loads)
+            EngineHost.RunFrame(Frame);
         return !EngineHost.QuitRequested;
     }
 
@@ -175,17 +180,12 @@ public static class Player
     }
 
     /// <summary>
-    /// " on NAME" when the image sits where an active button of its panel does.
+    /// " on NAME" when the image sits where an active button beside it does.
     /// </summary>
     static string Marks(GameObject image)
     {
         Vector3 at = image.transform.position;
-        Transform panel = image.transform.parent;
-        while (panel != null && panel.parent != null && panel.parent.parent != null)
-            panel = panel.parent;
-        if (panel == null || at == Vector3.zero)
-            return "";
-        foreach (Button b in panel.GetComponentsInChildren<Button>(false))
+        foreach (Button b in image.transform.parent.GetComponentsInChildren<Button>(false))
         {
             if (b.transform.position == at)
                 return " on " + b.name;

@@ -29,9 +29,14 @@ namespace UnityEngine
         }
 
         /// <summary>
+        /// How many scenes have loaded.
+        /// </summary>
+        public static int Loads { get; private set; }
+
+        /// <summary>
         /// Set when the game asks to quit.
         /// </summary>
-        public static bool QuitRequested { get; internal set; }
+        public static bool QuitRequested { get; set; }
 
         /// <summary>
         /// Scenes load by name or by their build index, the order they are registered in.
@@ -58,7 +63,6 @@ namespace UnityEngine
         {
             frame++;
             Time.deltaTime = seconds * Time.timeScale;
-            Time.time += Time.deltaTime;
             List<MonoBehaviour> scripts = Scripts();
             foreach (MonoBehaviour mb in scripts)
             {
@@ -133,6 +137,7 @@ namespace UnityEngine
             coroutines.Clear();
             invokes.Clear();
             activeScene = name;
+            Loads++;
             builders[name]();
         }
 

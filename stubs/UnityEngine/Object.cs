@@ -77,11 +77,6 @@ namespace UnityEngine
                 c.destroyed = true;
             }
         }
-
-        public override string ToString()
-        {
-            return name;
-        }
     }
 
     public class GameObject : Object

@@ -139,12 +139,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random random = new System.Random();
-
-        public static void InitState(int seed)
-        {
-            random = new System.Random(seed);
-        }
+        static readonly System.Random random = new System.Random();
 
         /// <summary>
         /// max is exclusive.
@@ -208,8 +203,6 @@ namespace UnityEngine
         /// The frame's time times timeScale, so 0 while paused.
         /// </summary>
         public static float deltaTime { get; internal set; }
-
-        public static float time { get; internal set; }
     }
 
     public static class Input
@@ -239,7 +232,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { values[key] = value; }
         public static void SetFloat(string key, float value) { values[key] = value; }
         public static void SetString(string key, string value) { values[key] = value; }
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
         public static void DeleteAll() { values.Clear(); }
     }
 
