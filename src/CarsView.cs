@@ -450,6 +450,8 @@ public class CarsView : ViewMono
         if ((now - last).Days >= 1)
         {
             ButtonDict["btnSign" + num].gameObject.SetActive(true);
+            // Nothing is left to count, so the first tick hides the timers.
+            h = m = s = 0;
         }
         else
         {
@@ -465,8 +467,9 @@ public class CarsView : ViewMono
             }
             else
             {
-                // Same hour gives a full 24 before minutes and seconds are taken off.
-                h = 24;
+                // Same hour: a full 24 before minutes and seconds are taken off when now is at or
+                // past the last claim's minute and second, else less than an hour is left.
+                h = now.Minute * 60 + now.Second >= last.Minute * 60 + last.Second ? 24 : 0;
             }
             if (now.Minute > last.Minute)
             {

@@ -39,6 +39,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
         if (Context.SignDays < SignCoins.Length)
         {
             ViewComponent.ShowSign(Context.SignDays, true, Context.LastSign);
+            ViewComponent.StopCoroutine("UpdateSignTime");
             ViewComponent.StartCoroutine("UpdateSignTime");
         }
     }
