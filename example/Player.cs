@@ -97,7 +97,8 @@ public static class Player
     }
 
     /// <summary>
-    /// Acts on the front-most active object of that name that has the component.
+    /// Acts on the front-most active object of that name that has the component, or on a button
+    /// drawn over it, which takes the touch.
     /// </summary>
     static void Act(string name, Action<GameObject> act, Type component)
     {
@@ -107,6 +108,8 @@ public static class Player
             foreach (Transform t in root.transform.GetComponentsInChildren<Transform>(false))
             {
                 if (t.name == name && t.gameObject.GetComponent(component) != null)
+                    found = t.gameObject;
+                else if (found != null && t.GetComponent<Button>() != null && t.position == found.transform.position)
                     found = t.gameObject;
             }
         }

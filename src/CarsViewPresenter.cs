@@ -57,7 +57,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
         ViewComponent.CurrCarObj.GetComponent<Renderer>().material.color = color;
     }
 
-    void UpdateCoins()
+    public void UpdateCoins()
     {
         ViewComponent.UpdatePlayerCoin(Context.Coins);
         ViewComponent.UpdatePlayerTickets(Context.Tickets);

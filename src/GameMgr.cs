@@ -126,11 +126,13 @@ public class GameMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Adds the coins earned from the score and keeps the mode's best score when beaten.
+    /// Takes the controls away, adds the coins earned from the score and keeps the mode's best
+    /// score when beaten.
     /// </summary>
     void EndRace()
     {
         GameState = GameState.OVER;
+        GameViewPresenter.Instance.HidePanel();
         GameContext context = GameContext.gameContext;
         coins = score / ScorePerCoin;
         context.Coins += coins;

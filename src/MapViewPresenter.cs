@@ -78,6 +78,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
                 break;
             case ViewEvent.Back:
                 HidePanel();
+                CarsViewPresenter.Instance.UpdateCoins();
                 break;
             case ViewEvent.FreeCoins:
                 GameManager.GetFreeCoins(UpdateInfo);
