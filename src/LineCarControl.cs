@@ -62,7 +62,11 @@ public class LineCarControl : MonoBehaviour
         else
             speed -= Drag * dt;
         speed = Mathf.Clamp(speed, 0, car.MaxSpeed + (boost ? BoostSpeed : 0));
-        fuel = boost ? Mathf.Clamp(fuel - GaugeDrain * dt, 0, car.Fuel) : Mathf.Min(car.Fuel, fuel + GaugeRefill * dt);
+        // An empty gauge refills only once Full is let go.
+        if (boost)
+            fuel = Mathf.Clamp(fuel - GaugeDrain * dt, 0, car.Fuel);
+        else if (!input.full)
+            fuel = Mathf.Min(car.Fuel, fuel + GaugeRefill * dt);
         gear = (int)Mathf.Min(Gears - 1, speed / car.MaxSpeed * Gears);
 
         float steer = wheelControl ? (input.right ? 1 : 0) - (input.left ? 1 : 0) : Mathf.Clamp(input.Tilt, -1, 1);
