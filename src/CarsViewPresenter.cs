@@ -139,20 +139,8 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
             case ViewEvent.Set:
                 SetViewPresenter.Instance.ShowSeting();
                 break;
-            case ViewEvent.Rate:
-                GameManager.Rate();
-                break;
-            case ViewEvent.Share:
-                GameManager.Share();
-                break;
-            case ViewEvent.Rank:
-                GameManager.ShowLeaderboardsRequested(Context.GetBestScore(Context.ModeIndex), 1);
-                break;
-            case ViewEvent.Level:
-                GameManager.ShowAchievementsRequested(Context.GetBestScore(Context.ModeIndex));
-                break;
-            case ViewEvent.FreeCoins:
-                GameManager.GetFreeCoins(UpdateCoins);
+            default:
+                GameManager.Execute(ve, Context.GetBestScore(Context.ModeIndex), UpdateCoins);
                 break;
         }
         SoundManager.Instance.PlayAudio("click");

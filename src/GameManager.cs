@@ -17,22 +17,6 @@ public static class GameManager
         Application.OpenURL(StoreUrl + package);
     }
 
-    /// <summary>
-    /// Opens this game's own store page.
-    /// </summary>
-    public static void Rate()
-    {
-        OpenDownload(Application.identifier);
-    }
-
-    /// <summary>
-    /// Hands this game's store link to the platform's share sheet.
-    /// </summary>
-    public static void Share()
-    {
-        Application.OpenURL("mailto:?body=" + System.Uri.EscapeDataString(StoreUrl + Application.identifier));
-    }
-
     public static void ShowLeaderboardsRequested(int score, int board)
     {
         Social.ReportScore(score, "leaderboard" + board);
@@ -53,6 +37,37 @@ public static class GameManager
     public static void ExitMenu()
     {
         Advertisement.Show();
+    }
+
+    /// <summary>
+    /// The platform buttons that the menu, the garage and the results share: Game1, Rate, Share,
+    /// Rank and Level (or Achievement) with the given score, and FreeCoins, after which
+    /// coinsChanged runs. Other events do nothing here.
+    /// </summary>
+    public static void Execute(ViewEvent ve, int score, System.Action coinsChanged)
+    {
+        switch (ve)
+        {
+            case ViewEvent.Game1:
+                OpenDownload("com.fun.moto.top.rider");
+                break;
+            case ViewEvent.Rate:
+                OpenDownload(Application.identifier);
+                break;
+            case ViewEvent.Share:
+                Application.OpenURL("mailto:?body=" + System.Uri.EscapeDataString(StoreUrl + Application.identifier));
+                break;
+            case ViewEvent.Rank:
+                ShowLeaderboardsRequested(score, 1);
+                break;
+            case ViewEvent.Level:
+            case ViewEvent.Achievement:
+                ShowAchievementsRequested(score);
+                break;
+            case ViewEvent.FreeCoins:
+                GetFreeCoins(coinsChanged);
+                break;
+        }
     }
 
     /// <summary>

@@ -22,23 +22,8 @@ public class MenuViewPresenter : ViewPresenterMono<MenuViewPresenter, MenuView>
             case ViewEvent.MoreGame:
                 ShareViewPresenter.Instance.ShowPanelAndMore();
                 break;
-            case ViewEvent.Game1:
-                GameManager.OpenDownload("com.fun.moto.top.rider");
-                break;
-            case ViewEvent.Rate:
-                GameManager.Rate();
-                break;
-            case ViewEvent.Share:
-                GameManager.Share();
-                break;
-            case ViewEvent.Rank:
-                GameManager.ShowLeaderboardsRequested(context.GetBestScore(context.ModeIndex), 1);
-                break;
-            case ViewEvent.Level:
-                GameManager.ShowAchievementsRequested(context.GetBestScore(context.ModeIndex));
-                break;
-            case ViewEvent.FreeCoins:
-                GameManager.GetFreeCoins(null);
+            default:
+                GameManager.Execute(ve, context.GetBestScore(context.ModeIndex), null);
                 break;
         }
         SoundManager.Instance.PlayAudio("click");

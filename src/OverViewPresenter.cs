@@ -46,23 +46,8 @@ public class OverViewPresenter : ViewPresenterMono<OverViewPresenter, OverView>
             case ViewEvent.Restart:
                 SceneManager.LoadScene(SceneManager.GetActiveScene().name);
                 break;
-            case ViewEvent.FreeCoins:
-                GameManager.GetFreeCoins(null);
-                break;
-            case ViewEvent.Rank:
-                GameManager.ShowLeaderboardsRequested(Score(), 1);
-                break;
-            case ViewEvent.Achievement:
-                GameManager.ShowAchievementsRequested(Score());
-                break;
-            case ViewEvent.Game1:
-                GameManager.OpenDownload("com.fun.moto.top.rider");
-                break;
-            case ViewEvent.Rate:
-                GameManager.Rate();
-                break;
-            case ViewEvent.Share:
-                GameManager.Share();
+            default:
+                GameManager.Execute(ve, Score(), null);
                 break;
         }
         SoundManager.Instance.PlayAudio("click");
