@@ -45,23 +45,24 @@ public static class Player
             return true;
         string arg = words.Length > 1 ? words[1] : "";
         float number;
+        bool found = true;
         bool hasNumber = float.TryParse(words[words.Length - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out number);
         switch (words[0])
         {
             case "click":
-                Act(arg, go => EngineHost.Click(go), typeof(Button));
+                found = Act(arg, go => EngineHost.Click(go), typeof(Button));
                 break;
             case "press":
-                Act(arg, EngineHost.PointerDown, typeof(Transform));
+                found = Act(arg, EngineHost.PointerDown, typeof(Transform));
                 break;
             case "release":
-                Act(arg, EngineHost.PointerUp, typeof(Transform));
+                found = Act(arg, EngineHost.PointerUp, typeof(Transform));
                 break;
             case "select" when words.Length == 3 && hasNumber:
-                Act(arg, go => go.GetComponent<Dropdown>().value = (int)number, typeof(Dropdown));
+                found = Act(arg, go => go.GetComponent<Dropdown>().value = (int)number, typeof(Dropdown));
                 break;
             case "slide" when words.Length == 3 && hasNumber:
-                Act(arg, go => go.GetComponent<Slider>().value = number, typeof(Slider));
+                found = Act(arg, go => go.GetComponent<Slider>().value = number, typeof(Slider));
                 break;
             case "tilt" when hasNumber:
                 Input.acceleration = new Vector3(number, 0, 0);
@@ -71,10 +72,10 @@ public static class Player
                     EngineHost.RunFrame(Frame);
                 break;
             case "crash":
-                PlayerCar("OnCollisionEnter", new Collision());
+                found = PlayerCar("OnCollisionEnter", new Collision());
                 break;
             case "pass":
-                PlayerCar("OnTriggerExit", null);
+                found = PlayerCar("OnTriggerExit", null);
                 break;
             case "show":
                 Console.Write(Screen());
@@ -88,6 +89,8 @@ public static class Player
                 Console.WriteLine("unknown command: " + line + " (" + Help + ")");
                 return true;
         }
+        if (!found)
+            return true;
         int loads = EngineHost.Loads;
         EngineHost.RunFrame(Frame);
         // A scene loaded at the end of the frame shows after its first frame has run.
@@ -100,7 +103,7 @@ public static class Player
     /// Acts on the front-most active object of that name that has the component, or on a button
     /// drawn over it, which takes the touch.
     /// </summary>
-    static void Act(string name, Action<GameObject> act, Type component)
+    static bool Act(string name, Action<GameObject> act, Type component)
     {
         GameObject found = null;
         foreach (GameObject root in EngineHost.Roots)
@@ -117,19 +120,21 @@ public static class Player
             Console.WriteLine("no " + component.Name.ToLower() + " named " + name + " is showing");
         else
             act(found);
+        return found != null;
     }
 
-    static void PlayerCar(string message, object value)
+    static bool PlayerCar(string message, object value)
     {
         foreach (GameObject root in EngineHost.Roots)
         {
             if (root.GetComponent<LineCarControl>() != null)
             {
                 root.SendMessage(message, value);
-                return;
+                return true;
             }
         }
         Console.WriteLine("no car is racing");
+        return false;
     }
 
     /// <summary>
