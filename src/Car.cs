@@ -43,9 +43,14 @@ public class Car
         set { PlayerPrefs.SetInt("CarBought" + id, value ? 0 : 1); }
     }
 
+    string LevelKey(int stat)
+    {
+        return "CarLevel" + id + "_" + stat;
+    }
+
     int GetLevel(int stat)
     {
-        return PlayerPrefs.GetInt("CarLevel" + id + "_" + stat);
+        return PlayerPrefs.GetInt(LevelKey(stat));
     }
 
     float Stat(int stat)
@@ -64,6 +69,6 @@ public class Car
 
     public void Upgrade(int stat)
     {
-        PlayerPrefs.SetInt("CarLevel" + id + "_" + stat, GetLevel(stat) + 1);
+        PlayerPrefs.SetInt(LevelKey(stat), GetLevel(stat) + 1);
     }
 }

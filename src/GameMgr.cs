@@ -65,14 +65,15 @@ public class GameMgr : MonoBehaviour
         settings.SetUseMirrors(settings.UseMirrors);
         InputSystem.inputSystem.autoAcc = settings.AutoAcc;
         InputSystem.inputSystem.accelSensibility = settings.AccSensitivity;
+        Timed = context.ModeIndex == TimedMode;
         timer = TimeLimit;
         GameState = GameState.PLAY;
     }
 
-    public bool Timed
-    {
-        get { return GameContext.gameContext.ModeIndex == TimedMode; }
-    }
+    /// <summary>
+    /// Whether this race is against the clock, from the chosen mode.
+    /// </summary>
+    public bool Timed { get; private set; }
 
     void Update()
     {

@@ -3,7 +3,6 @@ using UnityEngine.SceneManagement;
 
 public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
 {
-    public const int Maps = 2;
     public const int Modes = 4;
 
     /// <summary>
@@ -36,7 +35,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
     void UpdateInfo()
     {
         ViewComponent.UpdatePlayCoins(Context.Coins);
-        for (int i = 0; i < Maps; i++)
+        for (int i = 0; i < Context.mapPrices.Length; i++)
         {
             ViewComponent.UpdateImgLocked(i, Context.MapLocked(i));
             ViewComponent.UpdateTextPrice(i, Context.mapPrices[i]);
