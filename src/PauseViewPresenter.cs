@@ -24,6 +24,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
             case ViewEvent.Sound:
                 SetManager.Instance.SoundMute = !SetManager.Instance.SoundMute;
                 ViewComponent.UpdateSound(SetManager.Instance.SoundMute);
+                SoundManager.Instance.PlayBGM();
                 break;
             case ViewEvent.Mirrors:
                 SetManager.Instance.UseMirrors = !SetManager.Instance.UseMirrors;

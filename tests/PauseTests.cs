@@ -53,6 +53,7 @@ public class PauseTests
         string p = Drive.Do("click btnSound", "click btnMirrors", "click btnAutoAcc", "select dropCamera 3",
             "select dropControl 0", "click btnShowSet", "slide sliderAcc 0.4", "click btnClose");
         Assert.DoesNotContain("audio: click", p);
+        Assert.Contains("audio: music stopped", p);
         string s = Drive.Screen;
         Assert.Contains("txtSound: Off", s);
         Assert.Contains("txtMirrors: Off", s);
@@ -60,6 +61,7 @@ public class PauseTests
         Assert.Contains("txtAutoAcc: On", s);
         Assert.Contains("Mount3\n    Camera", s);
         Assert.DoesNotContain("imgSet", s);
+        Assert.Contains("audio: music playing (loop)", Drive.Do("click btnSound"));
         p = Drive.Do("click btnTG", "click btnRank", "click btnLevel");
         Assert.Contains("open market://details?id=com.fun.moto.top.rider", p);
         Assert.Contains($"social: score {g.score} reported to leaderboard1\nsocial: leaderboards shown", p);
