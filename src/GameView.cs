@@ -45,7 +45,7 @@ public class GameView : ViewMono
     /// </summary>
     void OnUp(GameObject go)
     {
-        BTN(go, false);
+        HandPress(go, false);
     }
 
     /// <summary>
@@ -54,14 +54,14 @@ public class GameView : ViewMono
     /// <param name="go"></param>
     void OnDown(GameObject go)
     {
-        BTN(go, true);
+        HandPress(go, true);
     }
 
 
     /// <summary>
     /// 处理按钮的方法
     /// </summary>
-    private void BTN(GameObject go, bool b)
+    private void HandPress(GameObject go, bool b)
     {
         switch (go.name)
         {
@@ -130,7 +130,7 @@ public class GameView : ViewMono
         switch (btn.name)
         {
             case "btnPause":
-                // OnSendMessage is called here without the null check that BTN uses.
+                // OnSendMessage is called here without the null check that HandPress uses.
                 OnSendMessage(ViewEvent.Pause, null);
                 break;
         }
