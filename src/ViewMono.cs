@@ -48,20 +48,17 @@ public class ViewMono:MonoBehaviour {
                             // so every button under one panel needs a unique name.
                             if (ButtonDict.ContainsKey (btn.name))
                                    Debug.LogError(" Button has key");
-                            // Copies the loop variable so each listener sends its own button.
-                            Button btn1 = btn;
                             // Every click goes through HandButton, which subclasses switch on the
                             // GameObject name.
-                            btn.onClick.AddListener (delegate { HandButton (btn1.gameObject); });
-                            ButtonDict.Add (btn1.name, btn1);
+                            btn.onClick.AddListener (delegate { HandButton (btn.gameObject); });
+                            ButtonDict.Add (btn.name, btn);
                      }
               }
        }
 
        protected virtual Button GetButton (string key) {
               if (ButtonDict.ContainsKey (key)) {
-                     Button btn = ButtonDict [key];
-                     return btn;
+                     return ButtonDict [key];
               }
               return null;
        }
@@ -110,22 +107,19 @@ public class ViewMono:MonoBehaviour {
        /// </summary>
        protected virtual void SetButtonInteractable (string key, bool flag) {
               if (ButtonDict.ContainsKey (key)) {
-                     Button btn = ButtonDict [key];
-                     btn.interactable = flag;
+                     ButtonDict [key].interactable = flag;
               }
        }
 
        protected virtual void SetButtonActive (string key, bool flag) {
               if (ButtonDict.ContainsKey (key)) {
-                     Button btn = ButtonDict [key];
-                     btn.gameObject.SetActive (flag);
+                     ButtonDict [key].gameObject.SetActive (flag);
               }
        }
 
        protected virtual void SetImageState (string key, bool flag) {
               if (ImgDict.ContainsKey (key)) {
-                     Image img = ImgDict [key];
-                     img.gameObject.SetActive (flag);
+                     ImgDict [key].gameObject.SetActive (flag);
               }
        }
 
