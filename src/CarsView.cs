@@ -248,14 +248,11 @@ public class CarsView : ViewMono
         //删除之前的车辆
         DestroyCar();
         //实化化车辆
-        var car = Instantiate(GameContext.gameContext.prefabs[id]);
-        //显示车辆
-        CurrCarObj = car;
+        CurrCarObj = Instantiate(GameContext.gameContext.prefabs[id]);
         // The prefab is assumed to carry an AudioListener and a Rigidbody; the listener is turned
         // off and physics is frozen so the garage model stays put.
         CurrCarObj.GetComponent<AudioListener>().enabled = false;
-        var rigidBody  = CurrCarObj.GetComponent<Rigidbody>();
-        rigidBody.isKinematic = true;
+        CurrCarObj.GetComponent<Rigidbody>().isKinematic = true;
         // worldPositionStays is false, so the car takes CarPos's space and is then reset to unit
         // scale at the local origin.
         CurrCarObj.transform.SetParent(CarPos,false);
