@@ -15,8 +15,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
             case ViewEvent.LoadScene:
                 // For LoadScene the payload is a bool: true leaves for the garage and false
                 // restarts the current level.
-                bool isGara = (bool)o;
-                LoadScene(isGara);
+                LoadScene((bool)o);
                 break;
             case ViewEvent.Resume:
                 ResumeGame();
@@ -40,8 +39,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 SetDefCamera(type);
                 break;
             case ViewEvent.ControlChange:
-                var c = (int) o;
-                SetManager.Instance.ControlType = c;
+                SetManager.Instance.ControlType = (int)o;
                 SetDefController();
                 break;
             case ViewEvent.Game1:
@@ -126,8 +124,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
     /// </summary>
     public void SetDefController()
     {
-        int type = SetManager.Instance.ControlType;
-        switch (type)
+        switch (SetManager.Instance.ControlType)
         {
             case 0:
                 SetTiltController();

@@ -30,12 +30,10 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
                 ViewComponent.UpdateMirrors(SetManager.Instance.UseMirrors);
                 break;
             case ViewEvent.CameraChange:
-                var type = (int)o;
-                SetManager.Instance.CameraType = type;
+                SetManager.Instance.CameraType = (int)o;
                 break;
             case ViewEvent.ControlChange:
-                var c = (int)o;
-                SetManager.Instance.ControlType = c;
+                SetManager.Instance.ControlType = (int)o;
                 break;
             case ViewEvent.Back:
                 // Uses the same ×50 scale as the pause panel, and ShowSeting divides by 50 again.
