@@ -80,6 +80,6 @@ public class SetView : ViewMono {
        /// </summary>
        public void ShowSetWindow() {
               ViewObject.SetActive(true);
-              ImgDict[imgSet].gameObject.SetActive(true);;
+              ImgDict[imgSet].gameObject.SetActive(true);
        }
 }
